@@ -24,7 +24,7 @@ public class Hero : MonoBehaviour {
 		if(HeroIndex == 4){
 			HeroIndex = 3;
 		}else{
-			transform.DOPause();
+			transform.DOKill();
 			transform.position = new Vector3(HeroPositionYEnum[HeroIndex],yyy,0f);
 			transform.DOMove(new Vector3(0f,10f,0f),0.5f).SetRelative().SetLoops(-1,LoopType.Yoyo).SetEase(Ease.Linear);
 		}
@@ -36,7 +36,7 @@ public class Hero : MonoBehaviour {
 		if(HeroIndex == -1){
 			HeroIndex = 0;
 		}else{
-			transform.DOPause();
+			transform.DOKill();
 			transform.position = new Vector3(HeroPositionYEnum[HeroIndex],yyy,0f);
 			transform.DOMove(new Vector3(0f,10f,0f),0.5f).SetRelative().SetLoops(-1,LoopType.Yoyo).SetEase(Ease.Linear);
 		}

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -103,6 +104,7 @@ public class GameTests : IDisposable {
 		Assert.InRange(Hero.Instance.transform.position.y, 302, 308);
 		Do("tap btn_down");
 		Assert.Equal(270, Hero.Instance.transform.position.x);
+		Assert.Equal(1, Hero.Instance.transform.DOKill());
 	}
 
 	[Fact]

@@ -25,7 +25,6 @@ namespace DG.Tweening {
 
 	public class Tween {
 		internal readonly Transform target;
-		internal bool paused;
 		readonly Func<Vector3> getter;
 		readonly Action<Vector3> setter;
 		readonly Vector3 endValue;
@@ -67,7 +66,6 @@ namespace DG.Tweening {
 		// False once the tween is over: complete, or its target destroyed.
 		internal bool Update(float deltaTime){
 			if (target.gameObject.destroyed) return false;
-			if (paused) return true;
 			if (!started) {
 				started = true;
 				from = getter();
@@ -108,10 +106,9 @@ namespace DG.Tweening {
 		public static Tween DOMoveY(this Transform target, float endValue, float duration){
 			return new Tween(target, () => target.position, v => target.position = new Vector3(target.position.x, v.y, target.position.z), new Vector3(0f, endValue, 0f), duration);
 		}
-		public static int DOPause(this Transform target){
-			var playing = DOTween.tweens.Where(t => t.target == target && !t.paused).ToList();
-			playing.ForEach(t => t.paused = true);
-			return playing.Count;
+		// Ends the target's tweens where they are; returns how many.
+		public static int DOKill(this Transform target){
+			return DOTween.tweens.RemoveAll(t => t.target == target);
 		}
 	}
 }
