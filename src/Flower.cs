@@ -4,14 +4,14 @@ using DG.Tweening;
 public class Flower : MonoBehaviour {
 	private static bool isOver;
 	private Transform m_transForm;
-	private float yyy1;// 当物体超过这个时才会结束
-	private float yyy2;// 当超过这个值时直接消失
+	private float passY;// 当物体超过这个时才会结束
+	private float removeY;// 当超过这个值时直接消失
 	void Start(){
 		isOver = false;
 		// 移动开始
 		m_transForm = transform;
-		yyy1 = Screen.height;
-		yyy2 = Screen.height + 200;
+		passY = Screen.height;
+		removeY = Screen.height + 200;
 		float time = Random.Range(8f,13f);
 		time = 10f;
 		m_transForm.DOMove (new Vector3(0f,Screen.height + 600,0f),time).SetRelative ();
@@ -26,14 +26,14 @@ public class Flower : MonoBehaviour {
 	//----------------- 判断是否和主角重合 --------------
 	void Update(){
 		Vector3 flowerPosition = m_transForm.position;
-		if(flowerPosition.y >= yyy1 && isOver == false){
+		if(flowerPosition.y >= passY && isOver == false){
 			Debug.Log("================== Booooooooooom ==================");
 			FlowerManager.Instance.createNextFlower();
 			ButtonManager.Instance.onLayerTouched();
 			Destroy(gameObject);
 		}
 		
-		if(m_transForm.position.y >= yyy2){
+		if(m_transForm.position.y >= removeY){
 			Destroy(gameObject);
 		}
 		Vector2 heroPosition = Hero.Instance.getHeroPosition();

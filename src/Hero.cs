@@ -10,7 +10,7 @@ public class Hero : MonoBehaviour {
 	public int FlowerWidth;
 	public float[] HeroPositionYEnum;
 	public int HeroIndex;
-	private float yyy;
+	private float heroY;
 	void Awake(){
 		Instance = this;
 	}
@@ -25,7 +25,7 @@ public class Hero : MonoBehaviour {
 			HeroIndex = 3;
 		}else{
 			transform.DOKill();
-			transform.position = new Vector3(HeroPositionYEnum[HeroIndex],yyy,0f);
+			transform.position = new Vector3(HeroPositionYEnum[HeroIndex],heroY,0f);
 			transform.DOMove(new Vector3(0f,10f,0f),0.5f).SetRelative().SetLoops(-1,LoopType.Yoyo).SetEase(Ease.Linear);
 		}
 
@@ -37,14 +37,14 @@ public class Hero : MonoBehaviour {
 			HeroIndex = 0;
 		}else{
 			transform.DOKill();
-			transform.position = new Vector3(HeroPositionYEnum[HeroIndex],yyy,0f);
+			transform.position = new Vector3(HeroPositionYEnum[HeroIndex],heroY,0f);
 			transform.DOMove(new Vector3(0f,10f,0f),0.5f).SetRelative().SetLoops(-1,LoopType.Yoyo).SetEase(Ease.Linear);
 		}
 
 	}
 	// Use this for initialization
 	void Start () {
-		yyy = transform.position.y;
+		heroY = transform.position.y;
 		HeroIndex = 1;
 		HeroPositionYEnum [0] = FlowerManager.Instance.flowerFacArray [0].transform.position.x;
 		HeroPositionYEnum [1] = FlowerManager.Instance.flowerFacArray [1].transform.position.x;
