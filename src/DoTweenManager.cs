@@ -30,9 +30,9 @@ public class DoTweenManager : MonoBehaviour {
 	
 	public void UI_ExitAndShopBtnMove(){
 		if(Screen.height > 1000){
-			scoreUI.DOMove (new Vector3(0f,Screen.height - (scoreUI.position).y - 150f,0f),0.75f).SetRelative().SetEase (Ease.OutBack);
+			scoreUI.DOMove (new Vector3(0f,Screen.height - scoreUI.position.y - 150f,0f),0.75f).SetRelative().SetEase (Ease.OutBack);
 		}else{
-			scoreUI.DOMove (new Vector3(0f,Screen.height - (scoreUI.position).y - 75f,0f),0.75f).SetRelative().SetEase (Ease.OutBack);
+			scoreUI.DOMove (new Vector3(0f,Screen.height - scoreUI.position.y - 75f,0f),0.75f).SetRelative().SetEase (Ease.OutBack);
 		}
 		UIManager.Instance.StartPlayGroup.gameObject.SetActive (false);
 		UIManager.Instance.StartUIGroup.gameObject.SetActive (false);
